@@ -90,9 +90,9 @@ public class GameController : MonoBehaviour {
     return GameWidgetObject.TestMove(id,start,end);
   }
 
-  public void Move(int id, GameWidget.Point start, GameWidget.Point end){
-    TutorialWidget.GetComponent<TutorialWidget>().OnMove(id,start,end);
-    GameWidgetObject.Move(id, start, end);
+  public void Move(int pieceId, GameWidget.Point start, GameWidget.Point end){
+    TutorialWidget.GetComponent<TutorialWidget>().OnMove(pieceId,start,end);
+    GameWidgetObject.Move(pieceId, start, end);
     if(GameWidgetObject.CheckVictory()){
       levelLoaded = false;
       AudioController.Play(AudioController.Audio.SFX_SUCCESS);

@@ -36,8 +36,8 @@ public static class PersistenceManager
 	}
 
 	private static string LevelIndexToId(int levelIndex) {
-		// An out-of-range index gives a null id.
-		return levelIndex < levels.Count ? LevelSequence.GetInstance().levels[levelIndex].id : null;
+		// An index past the end gives the last level's id, so progress stays valid after the last level.
+		return LevelSequence.GetInstance().levels[Math.Min(levelIndex, levels.Count - 1)].id;
 	}
 
 	public static int GetSecondsOnLevel(string levelId) {

@@ -136,7 +136,7 @@ public class TutorialWidget : MonoBehaviour {
 
 	/// <summary>
 	/// The expected moves are fixed offsets in grid cells. For example, level 0 is done when shape
-	/// 0 moves by 4 in x and -4 in y.
+	/// 0 moves by 4 in x and 4 in y.
 	/// </summary>
 	public void OnMove(int id, GameWidget.Point start, GameWidget.Point end)
 	{
@@ -146,7 +146,7 @@ public class TutorialWidget : MonoBehaviour {
 		// Detect completion
 
 		// Tutorial 1
-		if (Level == 0 && id == 0 && dx == 4 && dy == -4)
+		if (Level == 0 && id == 0 && dx == 4 && dy == 4)
 		{
 			Step = -1;
 			Hide();
