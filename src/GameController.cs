@@ -167,10 +167,13 @@ public class GameController : MonoBehaviour {
       if(levelIndex<0){
         levelIndex=0;
       }
-      // Clamps to the highest unlocked level unless told to ignore the limit; no upper bound
-      // against the level count is applied.
+      // Clamps to the highest unlocked level unless told to ignore the limit, and always to the
+      // last level.
       if(!ignoreMaxLevel && levelIndex > PersistenceManager.GetMaxLevel()){
         levelIndex=PersistenceManager.GetMaxLevel();
+      }
+      if(levelIndex >= GameWidgetObject.levels.Count){
+        levelIndex=GameWidgetObject.levels.Count - 1;
       }
     }
     UnloadLevel();

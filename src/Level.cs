@@ -227,7 +227,7 @@ public class Level {
 	public void AddSheet(string str) {
 		// Each token is "x,y,v,digits" and each digit becomes one colour, appended as written.
 		// Unlike the shape overload, this one neither sorts nor applies the offset.
-		string[] token = str.Split(';');
+		string[] token = str.Split(new char[] {';'}, System.StringSplitOptions.RemoveEmptyEntries);
 		
 		for (int n=0; n<token.Length; n++) {
 			string[] a = token[n].Split(',');
@@ -242,7 +242,7 @@ public class Level {
 
 	// targetsheet: x,y,v,123;x,y,v,123;
 	public void AddTargetSheet(string str) {
-		string[] token = str.Split(';');
+		string[] token = str.Split(new char[] {';'}, System.StringSplitOptions.RemoveEmptyEntries);
 		
 		for (int n=0; n<token.Length; n++) {
 			string[] a = token[n].Split(',');
@@ -335,6 +335,7 @@ public class Level {
 		newLevel.difficulty = this.difficulty;
 		newLevel.zengramsLevel = this.zengramsLevel;
 		newLevel.family = this.family;
+		newLevel.familyIndex = this.familyIndex;
 		newLevel.id = this.id;
 		return newLevel;
 	}

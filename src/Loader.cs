@@ -33,9 +33,11 @@ public class Loader : MonoBehaviour
 		if (Input.GetKeyUp(KeyCode.Escape))
 		{
 			// Escape sends the Android activity to the background instead of quitting the app.
-			AndroidJavaClass jc = new AndroidJavaClass ("com.unity3d.player.UnityPlayer");
-			AndroidJavaObject activity = jc.GetStatic<AndroidJavaObject> ("currentActivity");
-			activity.Call<bool>("moveTaskToBack", true);
+			using (AndroidJavaClass jc = new AndroidJavaClass ("com.unity3d.player.UnityPlayer"))
+			using (AndroidJavaObject activity = jc.GetStatic<AndroidJavaObject> ("currentActivity"))
+			{
+				activity.Call<bool>("moveTaskToBack", true);
+			}
 		}
 	}
 }

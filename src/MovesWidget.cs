@@ -59,6 +59,7 @@ public class MovesWidget : MonoBehaviour {
 			for(int i=0; i<10; i++) {
 				mi[i].SetActive((i < moves));
 			}
+			OnChangeMovesLeft();
 
 			if(!Visible) {
 				fade.Show(1.0f);

@@ -178,6 +178,7 @@ public class Sheet : MonoBehaviour {
 	/// </summary>
 	public void AnimateHint(Vector3 offset, bool apply, Action onComplete=null) {
 		cachedPosition = transform.position;
+		positionStart = transform.position;
 		time = 0;
 		positionEnd = transform.position + offset;
 		animating = true;

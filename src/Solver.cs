@@ -170,6 +170,7 @@ Debug.Log("Culling visited " + hashCode);
 
 							if (!culled)
 							{
+								visited.Add(hashCode);
 								queue.Enqueue(child);
 							}
 						}

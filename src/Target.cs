@@ -54,24 +54,23 @@ public class Target : MonoBehaviour {
 					switch (v)
 					{
 					case 0:
-						// At the grid edge there is no neighbour, so the outer edge is skipped,
-						// not drawn.
-						if (t[x, y, v] == 1 && y < yCount - 1 && t[x, y + 1, 2] == 0) CreateTargetLine(new Vector3(x + 1, y + 1), new Vector3(x, y + 1));
+						// At the grid edge there is no neighbour, so the outer edge is drawn.
+						if (t[x, y, v] == 1 && (y == yCount - 1 || t[x, y + 1, 2] == 0)) CreateTargetLine(new Vector3(x + 1, y + 1), new Vector3(x, y + 1));
 						if (t[x, y, v] == 1 && t[x, y, 1] == 0) CreateTargetLine(new Vector3(x + 0.5f, y + 0.5f), new Vector3(x + 1, y + 1));
 						if (t[x, y, v] == 1 && t[x, y, 3] == 0) CreateTargetLine(new Vector3(x, y + 1), new Vector3(x + 0.5f, y + 0.5f));
 						break;
 					case 1:
-						if (t[x, y, v] == 1 && x < xCount - 1 && t[x + 1, y, 3] == 0) CreateTargetLine(new Vector3(x + 1, y), new Vector3(x + 1, y + 1));
+						if (t[x, y, v] == 1 && (x == xCount - 1 || t[x + 1, y, 3] == 0)) CreateTargetLine(new Vector3(x + 1, y), new Vector3(x + 1, y + 1));
 						if (t[x, y, v] == 1 && t[x, y, 0] == 0) CreateTargetLine(new Vector3(x + 1, y + 1), new Vector3(x + 0.5f, y + 0.5f));
 						if (t[x, y, v] == 1 && t[x, y, 2] == 0) CreateTargetLine(new Vector3(x + 0.5f, y + 0.5f), new Vector3(x + 1, y));
 						break;
 					case 2:
-						if (t[x, y, v] == 1 && y > 0 && t[x, y - 1, 0] == 0) CreateTargetLine(new Vector3(x, y), new Vector3(x + 1, y));
+						if (t[x, y, v] == 1 && (y == 0 || t[x, y - 1, 0] == 0)) CreateTargetLine(new Vector3(x, y), new Vector3(x + 1, y));
 						if (t[x, y, v] == 1 && t[x, y, 1] == 0) CreateTargetLine(new Vector3(x + 1, y), new Vector3(x + 0.5f, y + 0.5f));
 						if (t[x, y, v] == 1 && t[x, y, 3] == 0) CreateTargetLine(new Vector3(x + 0.5f, y + 0.5f), new Vector3(x, y));
 						break;
 					case 3:
-						if (t[x, y, v] == 1 && x > 0 && t[x - 1, y, 1] == 0) CreateTargetLine(new Vector3(x, y + 1), new Vector3(x, y));
+						if (t[x, y, v] == 1 && (x == 0 || t[x - 1, y, 1] == 0)) CreateTargetLine(new Vector3(x, y + 1), new Vector3(x, y));
 						if (t[x, y, v] == 1 && t[x, y, 0] == 0) CreateTargetLine(new Vector3(x + 0.5f, y + 0.5f), new Vector3(x, y + 1));
 						if (t[x, y, v] == 1 && t[x, y, 2] == 0) CreateTargetLine(new Vector3(x, y), new Vector3(x + 0.5f, y + 0.5f));
 						break;

@@ -153,7 +153,7 @@ public class TutorialWidget : MonoBehaviour {
 		}
 
 		// Tutorial 2
-		if (Level == 1 && id == 0 && dx == 3 && dy == -3)
+		if (Level == 1 && Step == 0 && id == 0 && dx == 3 && dy == -3)
 		{
 			AdvanceStep();
 		}
@@ -164,7 +164,7 @@ public class TutorialWidget : MonoBehaviour {
 		}
 
 		// Tutorial 3
-		if (Level == 2 && id == 1 && dx == -3 && dy == -3)
+		if (Level == 2 && Step == 0 && id == 1 && dx == -3 && dy == -3)
 		{
 			AdvanceStep();
 		}
@@ -175,7 +175,7 @@ public class TutorialWidget : MonoBehaviour {
 		}
 
 		// Tutorial 4
-		if (Level == 3 && id == 0 && dx == 2 && dy == -2)
+		if (Level == 3 && Step == 0 && id == 0 && dx == 2 && dy == -2)
 		{
 			AdvanceStep();
 		}

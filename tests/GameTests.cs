@@ -22,6 +22,13 @@ public class GameTests : GameTest
         Assert.Contains("sprite TutorialObject(Clone)#1 ArrowSmall", screen);
         Assert.Contains(" 7 |  .  .  .  .  .  .  .  .  .  . | . # # # # # # . . .", screen);
         Assert.Contains(" 1 |  1  1  1  .  .  .  .  .  .  . | . . . . . . . . . .", screen);
+        // Two whole corner cells: each outline has two edges on the grid border and two inside.
+        int[,,] corners = new int[10, 12, 4];
+        for (int v = 0; v < 4; v++)
+            corners[0, 0, v] = corners[9, 11, v] = 1;
+        int lines = Board.target.GetComponentsInChildren<LineRenderer>().Length;
+        Board.target.CreateTargetLines(corners);
+        Assert.Equal(lines + 8, Board.target.GetComponentsInChildren<LineRenderer>().Length);
     }
 
     [Fact]
@@ -64,6 +71,9 @@ public class GameTests : GameTest
         Assert.Equal(last, PersistenceManager.GetMaxLevel());
         Run("wait 3");
         Assert.NotNull(Get<MenuController>("MenuController"));
+        Open(last, last);
+        Get<GameController>("GameController").NextLevel(1, true);
+        Assert.Contains("\"Level " + (last + 1) + "\"", Run("wait 2", "show"));
     }
 
     [Fact]

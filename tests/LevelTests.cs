@@ -82,6 +82,13 @@ public class LevelTests : GameTest
         List<Solver.Solution> found = new Solver().Solve(level.GetCopy().sheets, Board.level.sheets, 1);
         Assert.Contains(found, s => s.moves.Count == 1 && s.moves[0].id == move.id && s.moves[0].x == move.x && s.moves[0].y == move.y);
         Assert.Empty(new Solver().Solve(level.GetCopy().sheets, Board.level.sheets, 0));
+        // Two full rows, two apart, to be put one on the other: the pair fits at 11 heights, each found once.
+        Level rows = new Level(), touching = new Level();
+        rows.AddSheet(new Level.LevelBoxShape(0, 0, 10, 1), 1);
+        rows.AddSheet(new Level.LevelBoxShape(0, 2, 10, 1), 2);
+        touching.AddSheet(new Level.LevelBoxShape(0, 0, 10, 1), 1);
+        touching.AddSheet(new Level.LevelBoxShape(0, 1, 10, 1), 2);
+        Assert.Equal(11, new Solver().Solve(rows.sheets, touching.sheets, 2).Count);
     }
 
     const int SolverLevel = 5;
@@ -103,8 +110,8 @@ public class LevelTests : GameTest
         Level level = new Level("abc");
         level.SetOffset(1, 1);
         level.AddSheet(new Level.LevelBoxShape(0, 0, 1, 1), 1);
-        level.AddSheet("5,5,0,21;6,6,3,1");
-        level.AddTargetSheet("7,7,2,12");
+        level.AddSheet("5,5,0,21;6,6,3,1;");
+        level.AddTargetSheet("7,7,2,12;");
         level.AddTarget(new Level.LevelBoxShape(0, 0, 1, 1));
         Assert.Equal(new[] { 1 }, level.sheets[1, 1, 0]);
         Assert.Equal(new[] { 2, 1 }, level.sheets[5, 5, 0]);

@@ -136,10 +136,13 @@ namespace UnityEngine {
 	public sealed class ExecuteInEditMode : Attribute { }
 
 	// The Android bridge: each call is printed.
-	public class AndroidJavaObject {
+	public class AndroidJavaObject : IDisposable {
 		internal string id;
 
 		internal AndroidJavaObject(string id) { this.id = id; }
+
+		// No Java VM here, so there is no reference to release.
+		public void Dispose() { }
 
 		public T Call<T>(string methodName, params object[] args) {
 			Console.WriteLine("Android: " + id + "." + methodName + "(" + string.Join(", ", args) + ")");
