@@ -51,7 +51,7 @@ public class GameController : MonoBehaviour {
     return GameWidgetObject.Moves;
   }
 
-  public int GetLevelId(){
+  public int GetLevelIndex(){
     return levelIndex;
   }
 
@@ -104,8 +104,8 @@ public class GameController : MonoBehaviour {
       if(levelIndex+1 > lastmaxlevel){
         PersistenceManager.SetMaxLevel(levelIndex+1);
         Dictionary<string, string> eventValues = new Dictionary<string, string>();
-        int laf = levelIndex+1;
-        eventValues.Add("af_level", laf.ToString());
+        int levelNumber = levelIndex+1;
+        eventValues.Add("af_level", levelNumber.ToString());
         // Stats are keyed by the level's id string, not its index, so reordering levels keeps
         // their counts.
         string id = GameWidgetObject.levels[levelIndex].id;
@@ -117,7 +117,7 @@ public class GameController : MonoBehaviour {
         int hints = PersistenceManager.GetHintsOnLevel(id);
         eventValues.Add("af_hints", hints.ToString());
         AppsFlyer.trackRichEvent ("af_level_achieved", eventValues);
-        Debug.Log("Logged level " + laf + " id " + id + " seconds " + seconds + " rewinds " + rewinds + " hints " + hints);
+        Debug.Log("Logged level " + levelNumber + " id " + id + " seconds " + seconds + " rewinds " + rewinds + " hints " + hints);
       }
       // Blocks undo and hint during the victory delay before moving on.
       GameWidgetObject.rewindAvailable = false;

@@ -91,8 +91,8 @@ public class MovesWidget : MonoBehaviour {
 
 	void Update() {
 		float alpha = fade.Update();
-		foreach(var mi in mi) {
-			SetAlpha(mi, alpha);
+		foreach(var indicator in mi) {
+			SetAlpha(indicator, alpha);
 		}
 	}
 

@@ -60,8 +60,8 @@ public static class PersistenceManager
 		return PlayerPrefs.GetInt("HintsOnLevel_" + levelId, 0);
 	}
 	
-	public static void SetHintsOnLevel(string levelId, int rewinds) {
-		PlayerPrefs.SetInt("HintsOnLevel_" + levelId, rewinds);
+	public static void SetHintsOnLevel(string levelId, int hints) {
+		PlayerPrefs.SetInt("HintsOnLevel_" + levelId, hints);
 	}
 
 	public static bool GetColorOn() {

@@ -225,7 +225,7 @@ Debug.Log("Culling visited " + hashCode);
 		return shapeList;
 	}
 
-public void FloodFillIter(int[,,] processed, List<int>[,,] ddd, List<SheetBuilder.Vert> list, SheetBuilder.Vert p, List<int> type)
+public void FloodFillIter(int[,,] processed, List<int>[,,] state, List<SheetBuilder.Vert> list, SheetBuilder.Vert p, List<int> type)
 {
 	var stack = new Stack<SheetBuilder.Vert>();
 	stack.Push(p);
@@ -245,7 +245,7 @@ public void FloodFillIter(int[,,] processed, List<int>[,,] ddd, List<SheetBuilde
 			continue;
 
 		// Check if current triangle has the same type
-		if (!IsSameType(ddd[start.x, start.y, start.v], type)) 
+		if (!IsSameType(state[start.x, start.y, start.v], type)) 
 			continue;
 
 		list.Add(start);

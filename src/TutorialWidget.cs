@@ -14,9 +14,9 @@ public class TutorialWidget : MonoBehaviour {
 	public TutorialBox TopTutorialBox;
 	public TutorialBox BottomTutorialBox;
 
-	int Level;
+	int LevelIndex;
 	int Step = -1;
-	FadeHandler Fader = new FadeHandler(1, 4);
+	FadeHandler Fade = new FadeHandler(1, 4);
 	bool Visible;
 
 	List<GameObject> objects = new List<GameObject>();
@@ -27,7 +27,7 @@ public class TutorialWidget : MonoBehaviour {
 
 	void Update()
 	{
-		SetAlpha(Fader.Update());
+		SetAlpha(Fade.Update());
 	}
 
 	void SetAlpha(float val)
@@ -48,7 +48,7 @@ public class TutorialWidget : MonoBehaviour {
 	/// </summary>
 	public void Show(int id, int step)
 	{
-		Level = id;
+		LevelIndex = id;
 		Step = step;
 
 		foreach (GameObject o in objects)
@@ -117,7 +117,7 @@ public class TutorialWidget : MonoBehaviour {
 			TopTutorialBox.text.text = "Shapes of same color move together";
 		}
 
-		Fader.Show(1);
+		Fade.Show(1);
 		// Alpha is reset to 0 here so the newly made objects start hidden before the fade in.
 		SetAlpha(0);
 		Visible = true;
@@ -129,7 +129,7 @@ public class TutorialWidget : MonoBehaviour {
 	{
 		if (Visible)
 		{
-			Fader.Hide(1);
+			Fade.Hide(1);
 			Visible = false;
 		}
 	}
@@ -146,40 +146,40 @@ public class TutorialWidget : MonoBehaviour {
 		// Detect completion
 
 		// Tutorial 1
-		if (Level == 0 && id == 0 && dx == 4 && dy == 4)
+		if (LevelIndex == 0 && id == 0 && dx == 4 && dy == 4)
 		{
 			Step = -1;
 			Hide();
 		}
 
 		// Tutorial 2
-		if (Level == 1 && Step == 0 && id == 0 && dx == 3 && dy == -3)
+		if (LevelIndex == 1 && Step == 0 && id == 0 && dx == 3 && dy == -3)
 		{
 			AdvanceStep();
 		}
-		else if (Level == 1 && id == 1 && dx == -3 && dy == 3)
+		else if (LevelIndex == 1 && id == 1 && dx == -3 && dy == 3)
 		{
 			Step = -1;
 			Hide();
 		}
 
 		// Tutorial 3
-		if (Level == 2 && Step == 0 && id == 1 && dx == -3 && dy == -3)
+		if (LevelIndex == 2 && Step == 0 && id == 1 && dx == -3 && dy == -3)
 		{
 			AdvanceStep();
 		}
-		else if (Level == 2 && id == 0 && dx == 4 && dy == 4)
+		else if (LevelIndex == 2 && id == 0 && dx == 4 && dy == 4)
 		{
 			Step = -1;
 			Hide();
 		}
 
 		// Tutorial 4
-		if (Level == 3 && Step == 0 && id == 0 && dx == 2 && dy == -2)
+		if (LevelIndex == 3 && Step == 0 && id == 0 && dx == 2 && dy == -2)
 		{
 			AdvanceStep();
 		}
-		else if (Level == 3 && id == 0 && dx == -1 && dy == 1)
+		else if (LevelIndex == 3 && id == 0 && dx == -1 && dy == 1)
 		{
 			Step = -1;
 			Hide();
@@ -207,7 +207,7 @@ public class TutorialWidget : MonoBehaviour {
 
 	void ShowDelayed()
 	{
-		Show(Level, Step);
+		Show(LevelIndex, Step);
 	}
 
 	/// <summary>
