@@ -25,9 +25,9 @@ public class CanvasScalerUtil : MonoBehaviour {
     // Wider than the reference 640x1136 ratio scales UI by height, otherwise by width, so the
     // reference area always fits.
     if(Camera.main.aspect > width / height){
-      val = (float)Screen.height / (float)height;
+      val = Screen.height / height;
     }else{
-      val = (float)Screen.width / (float)width;
+      val = Screen.width / width;
     }
 
     GetComponent<CanvasScaler>().scaleFactor = val;
@@ -39,7 +39,6 @@ public class CanvasScalerUtil : MonoBehaviour {
     // the margin on each side.
     Camera.main.transform.position = new Vector3(myposx, myposy, -10);
 
-    float vw = height * Camera.main.aspect;
     float vh = height / width;
 
 

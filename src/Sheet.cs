@@ -161,8 +161,8 @@ public class Sheet : MonoBehaviour {
 	
 	Vector3 Snap(Vector3 input) {
 		Vector3 value = input;
-		value.x = Mathf.Round(input.x*1)/1;
-		value.y = Mathf.Round(input.y*1)/1;
+		value.x = Mathf.Round(input.x);
+		value.y = Mathf.Round(input.y);
 		return value;
 	}
 	

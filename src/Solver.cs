@@ -55,7 +55,7 @@ public partial class Solver {
 
 		public ShapeExtends(SheetBuilder.Shape shape)
 		{
-			minX = 10; minY = 12; maxX = 0; maxX = 0;
+			minX = 10; minY = 12; maxX = 0; maxY = 0;
 			foreach (SheetBuilder.Vert vert in shape.points)
 			{
 				minX = vert.x < this.minX ? vert.x : this.minX;
