@@ -1,4 +1,4 @@
-// Jobs 9-18 and issue 5: the game screen, played with the player's commands.
+// The game screen, played with the player's commands.
 using UnityEngine;
 using Xunit;
 

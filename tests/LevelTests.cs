@@ -1,4 +1,4 @@
-// Jobs 19, 21-24 and issue 4: the level select screen, the level library, the solver, shapes and colour schemes.
+// The level select screen, the level library, the solver, shapes and colour schemes.
 using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
@@ -43,7 +43,7 @@ public class LevelTests : GameTest
         Assert.Equal(library.Where(l => !string.IsNullOrEmpty(l.id)), consecutive.levels);
     }
 
-    // Issue 4: every level is won by its stored solution in exactly its moves, and not before.
+    // Every level is won by its stored solution in exactly its moves, and not before.
     [Fact]
     public void EveryLevelIsWonByItsSolutionOnItsLastMove()
     {

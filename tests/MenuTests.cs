@@ -1,4 +1,4 @@
-// Jobs 1-8 and 20: start-up, back key, the menu and its buttons, screen fitting.
+// Start-up, back key, the menu and its buttons, screen fitting.
 using System;
 using UnityEngine;
 using UnityEngine.UI;
